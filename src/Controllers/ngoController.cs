@@ -1,0 +1,175 @@
+using final.Models;
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Mvc;
+
+namespace final.Controllers
+{
+    public class ngoController : Controller
+    {
+        private INgoRepository repo;
+        public static int id;
+        public ngoController(INgoRepository nr)
+        {
+            repo = nr;
+        }
+        public ActionResult Index()
+        {
+            return View();
+        }
+        public ActionResult ngoprofile(user p)
+        {
+            try
+            {
+                user data = repo.profiledata(p);
+                if (data != null)
+                {
+                    Session["id"] = data.Id;
+                    id = data.Id;
+                    return View(data);
+                }
+                else
+                {
+                    if (Session["id"] != null)
+                    {
+                        return RedirectToAction("signup", "Home");
+                    }
+                    else
+                    {
+                        return RedirectToAction("signin", "Home");
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                return RedirectToAction("signin", "Home");
+            }
+        }
+        public ActionResult updateprofile(user u)
+        {
+            object o = Session["id"];
+            id = Convert.ToInt16(o);
+            if (Session["id"] != null && id != 0)
+            {
+                try
+                {
+                    repo.updating(u);
+                    return RedirectToAction("ngoprofile", new { id = u.Id });
+                }
+                catch (Exception ex)
+                {
+                    return RedirectToAction("signin", "Home");
+                }
+            }
+            else
+            {
+                return RedirectToAction("signin", "Home");
+            }
+
+        }
+        public ActionResult getfunds()
+        {
+            
+            if (Session["id"] != null && id != 0)
+            {
+                try
+                {
+                    object o = Session["id"];
+                    int check = repo.checkifnull(Convert.ToInt16(o));
+                    if (check == 1)
+                    {
+                        List<Fund> f = repo.getfunds();
+                        return View(f);
+                    }
+                    else
+                    {
+                        return RedirectToAction("noFunds");
+                    }
+                }
+                catch (Exception ex)
+                {
+                    return RedirectToAction("signin", "Home");
+                }
+            }
+            else
+            {
+                return RedirectToAction("signin", "Home");
+            }
+            
+        }
+        public ActionResult noFunds()
+        {
+            if (Session["id"] != null && id != 0)
+            {
+                try
+                {
+                    return View();
+                }
+                catch (Exception ex)
+                {
+                    return RedirectToAction("signin", "Home");
+                }
+            }
+            else
+            {
+                return RedirectToAction("signin", "Home");
+            }
+            
+        }
+        public ActionResult EventInsertion()
+        {
+            if (Session["id"] != null && id != 0)
+            {
+                try
+                {
+                    
+                        List<Category> cs = repo.GetCat();
+                        return View(cs);
+                    
+                }
+                catch (Exception ex)
+                {
+                    return RedirectToAction("signin", "Home");
+                }
+            }
+            else
+            {
+                return RedirectToAction("signin", "Home");
+            }
+        }
+        [HttpPost]
+        public ActionResult EventSave(int Cid , DateTime Date, string Description)
+        {
+            if (Session["id"] != null && id != 0)
+            {
+                try
+                {
+                    string date = Date.ToString("d");
+                    int EventKey = repo.SaveEvent(Cid, date, Description);
+                    for (int fileid = 0; fileid < Request.Files.Count; fileid++)
+                    {
+                        HttpPostedFileBase file = Request.Files[fileid];
+                        string[] filename = file.FileName.Split('.');
+
+                        file.SaveAs(Server.MapPath("~\\Files\\" + EventKey + "_" + fileid+".jpg"));
+                        if (fileid == 2)
+                        {
+                            break;
+                        }
+                    }
+                   int cId= repo.GetCategory(EventKey);
+                    return RedirectToAction("EventSelected", "Home", new {Cid=cId});
+                }
+                catch (Exception ex)
+                {
+                    return RedirectToAction("signin", "Home");
+                }
+            }
+            else
+            {
+                return RedirectToAction("signin", "Home");
+            }
+        }
+    }
+}
