@@ -1,3 +1,5 @@
+[assembly: System.Web.PreApplicationStartMethod(typeof(final.App_Start.NinjectWebCommon), "Start")]
+
 namespace final.App_Start {
     using System;
     using System.Web;

@@ -29,7 +29,7 @@ namespace final.Models
         public void updating(user u)
         {
             
-            ed.Entry(u).State = System.Data.EntityState.Modified;
+            ed.Entry(u).State = System.Data.Entity.EntityState.Modified;
             ed.SaveChanges();
         }
 

@@ -31,7 +31,7 @@ namespace final.Models
         }
         public void UpdateProfile(user u)
         {
-            ed.Entry(u).State = System.Data.EntityState.Modified;
+            ed.Entry(u).State = System.Data.Entity.EntityState.Modified;
             ed.SaveChanges();
         }
 

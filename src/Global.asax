@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="final.MvcApplication" Language="C#" %>
