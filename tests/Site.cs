@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+// A browser on the site that test.sh starts (SITE_URL): its own cookies, no automatic redirects.
+public class Site
+{
+    public static readonly string Url = Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:18080/";
+
+    public static string Root
+    {
+        get
+        {
+            var dir = new DirectoryInfo(AppContext.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "site.sh"))) dir = dir.Parent;
+            return dir.FullName;
+        }
+    }
+
+    private readonly HttpClient client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, CookieContainer = new CookieContainer() })
+    {
+        BaseAddress = new Uri(Url),
+        Timeout = TimeSpan.FromMinutes(3),
+    };
+
+    public async Task<HttpResponseMessage> Get(string path) => await client.GetAsync(path);
+
+    public async Task<HttpResponseMessage> Post(string path, params string[] fields)
+    {
+        var form = new List<KeyValuePair<string, string>>();
+        for (int i = 0; i < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
+        return await client.PostAsync(path, new FormUrlEncodedContent(form));
+    }
+
+    public async Task<string> Page(string path) => await (await Get(path)).Content.ReadAsStringAsync();
+
+    public static string Location(HttpResponseMessage response) => response.Headers.Location?.OriginalString;
+}
