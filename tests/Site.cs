@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -38,6 +39,18 @@ public class Site
     }
 
     public async Task<string> Page(string path) => await (await Get(path)).Content.ReadAsStringAsync();
+
+    public async Task<string> SignUp(string name, string email, string type) =>
+        Location(await Post("Home/adduser", "name", name, "Email", email, "Description", "about " + name, "Password", "pw", "type", type));
+
+    public async Task<string> SignIn(string email, string password = "pw") =>
+        Location(await Post("Home/signin_verification", "Email", email, "Password", password));
+
+    public async Task<string> AdminSignIn() =>
+        Location(await Post("admin/signin_verification", "Email", "admin@final.local", "Password", "admin123"));
+
+    // The first group of pattern in text, e.g. an id in a table.
+    public static string Match(string text, string pattern) => Regex.Match(text, pattern).Groups[1].Value;
 
     public static string Location(HttpResponseMessage response) => response.Headers.Location?.OriginalString;
 }

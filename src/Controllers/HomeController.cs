@@ -176,7 +176,7 @@ namespace final.Controllers
                 for (int fileid = 0; fileid < Request.Files.Count; fileid++)
                 {
                     HttpPostedFileBase file = Request.Files[fileid];
-                    file.SaveAs(Server.MapPath("~\\Files\\" + file.FileName));
+                    file.SaveAs(Server.MapPath("~/Files/" + file.FileName));
                     filename = file.FileName;
                     
                 }

@@ -152,7 +152,7 @@ namespace final.Controllers
                         HttpPostedFileBase file = Request.Files[fileid];
                         string[] filename = file.FileName.Split('.');
 
-                        file.SaveAs(Server.MapPath("~\\Files\\" + EventKey + "_" + fileid+".jpg"));
+                        file.SaveAs(Server.MapPath("~/Files/" + EventKey + "_" + fileid+".jpg"));
                         if (fileid == 2)
                         {
                             break;

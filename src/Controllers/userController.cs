@@ -1,0 +1,79 @@
+using final.Models;
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Mvc;
+
+namespace final.Controllers
+{
+    public class userController : Controller
+    {
+        private IuserRepository repo;
+        public static int id;
+        public userController(IuserRepository ur)
+        {
+            repo = ur;
+        }
+        private bool signedin()
+        {
+            object o = Session["id"];
+            id = Convert.ToInt16(o);
+            repo.profileId(id);
+            return Session["id"] != null && id != 0;
+        }
+        public ActionResult welcome()
+        {
+            return View();
+        }
+        public ActionResult profiledis()
+        {
+            if (signedin())
+            {
+                try
+                {
+                    user u = repo.ProfileData();
+                    return View(u);
+                }
+                catch (Exception ex)
+                {
+                    return RedirectToAction("signin", "Home");
+                }
+            }
+            else
+            {
+                return RedirectToAction("signin", "Home");
+            }
+        }
+        public ActionResult UpdateProfile()
+        {
+            if (signedin())
+            {
+                return View(repo.ProfileData());
+            }
+            else
+            {
+                return RedirectToAction("signin", "Home");
+            }
+        }
+        [HttpPost]
+        public ActionResult UpdateProfile(user u)
+        {
+            if (signedin())
+            {
+                try
+                {
+                    repo.UpdateProfile(u);
+                    return RedirectToAction("profiledis");
+                }
+                catch (Exception ex)
+                {
+                    return RedirectToAction("signin", "Home");
+                }
+            }
+            else
+            {
+                return RedirectToAction("signin", "Home");
+            }
+        }
+    }
+}
