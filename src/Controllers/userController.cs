@@ -75,5 +75,48 @@ namespace final.Controllers
                 return RedirectToAction("signin", "Home");
             }
         }
+        public ActionResult AddNeedy()
+        {
+            if (signedin())
+            {
+                return View();
+            }
+            else
+            {
+                return RedirectToAction("signin", "Home");
+            }
+        }
+        [HttpPost]
+        public ActionResult AddNeedy(string name, string country, string city, string area, string description)
+        {
+            if (signedin())
+            {
+                try
+                {
+                    repo.AddNeedy(name, country, city, area, description);
+                    return RedirectToAction("profiledis");
+                }
+                catch (Exception ex)
+                {
+                    return RedirectToAction("signin", "Home");
+                }
+            }
+            else
+            {
+                return RedirectToAction("signin", "Home");
+            }
+        }
+        public ActionResult givendonation()
+        {
+            if (signedin())
+            {
+                List<Fund> f = repo.GivenDonations(id);
+                return View(f);
+            }
+            else
+            {
+                return RedirectToAction("signin", "Home");
+            }
+        }
     }
 }
