@@ -23,19 +23,19 @@ public class Site
         }
     }
 
-    private readonly HttpClient client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, CookieContainer = new CookieContainer() })
+    public readonly HttpClient Client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, CookieContainer = new CookieContainer() })
     {
         BaseAddress = new Uri(Url),
         Timeout = TimeSpan.FromMinutes(3),
     };
 
-    public async Task<HttpResponseMessage> Get(string path) => await client.GetAsync(path);
+    public async Task<HttpResponseMessage> Get(string path) => await Client.GetAsync(path);
 
     public async Task<HttpResponseMessage> Post(string path, params string[] fields)
     {
         var form = new List<KeyValuePair<string, string>>();
         for (int i = 0; i < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
-        return await client.PostAsync(path, new FormUrlEncodedContent(form));
+        return await Client.PostAsync(path, new FormUrlEncodedContent(form));
     }
 
     public async Task<string> Page(string path) => await (await Get(path)).Content.ReadAsStringAsync();
