@@ -87,11 +87,11 @@ sealed class _SmallBasicProgram
 			{
 				break;
 			}
-			if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((Microsoft.SmallBasic.Library.Primitive.GetArrayValue(day, d) != Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(salesdata, j), ((Microsoft.SmallBasic.Library.Primitive)"day"))))))
+			if ((Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((Microsoft.SmallBasic.Library.Primitive.GetArrayValue(day, d) != Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(salesdata, j), ((Microsoft.SmallBasic.Library.Primitive)"salesDate"))))))
 			{
 				d += ((Microsoft.SmallBasic.Library.Primitive)1d);
 			}
-			day = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(salesdata, j), ((Microsoft.SmallBasic.Library.Primitive)"day")))), day, d);
+			day = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(salesdata, j), ((Microsoft.SmallBasic.Library.Primitive)"salesDate")))), day, d);
 			total = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(total, d), ((Microsoft.SmallBasic.Library.Primitive)"daily")) + Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(salesdata, j), ((Microsoft.SmallBasic.Library.Primitive)"salesQty")))), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(total, d), ((Microsoft.SmallBasic.Library.Primitive)"daily")))), total, d);
 			i = ((Microsoft.SmallBasic.Library.Primitive)1d);
 			while (true) {
