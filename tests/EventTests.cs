@@ -7,7 +7,7 @@ public class EventTests
 {
     private static async Task<string> AddCategory(Site admin, string name)
     {
-        await admin.Post("admin/InsertCategory", "category", name);
+        await admin.AdminPost("admin/InsertCategory", "category", name);
         return Site.Match(await admin.Page("admin/Categorytabel"), "<td>(\\d+)</td><td>" + name + "</td>");
     }
 
@@ -19,18 +19,18 @@ public class EventTests
         await admin.AdminSignIn();
         string id = await AddCategory(admin, "Tree planting");
         Assert.Contains(">Tree planting</a>", await admin.Page("Home/Eventss"));
-        Assert.Contains("<h2>Error</h2>", await (await admin.Post("admin/InsertCategory", "category", "")).Content.ReadAsStringAsync());
-        Assert.Contains("<h2>Error</h2>", await (await admin.Post("admin/InsertCategory", "category", "Tree planting")).Content.ReadAsStringAsync());
+        Assert.Contains("<h2>Error</h2>", await (await admin.AdminPost("admin/InsertCategory", "category", "")).Content.ReadAsStringAsync());
+        Assert.Contains("<h2>Error</h2>", await (await admin.AdminPost("admin/InsertCategory", "category", "Tree planting")).Content.ReadAsStringAsync());
         Assert.Contains("value=\"Tree planting\"", await admin.Page("admin/EditCategory/" + id));
-        await admin.Post("admin/updateCategory", "Id", id, "Name", "Forest day");
+        await admin.AdminPost("admin/updateCategory", "Id", id, "Name", "Forest day");
         Assert.Contains(">Forest day</a>", await admin.Page("Home/Eventss"));
-        await admin.Get("admin/DelCategory/" + id);
+        await admin.AdminPost("admin/DelCategory/" + id);
         Assert.DoesNotContain("Forest day", await admin.Page("Home/Eventss"));
         await admin.Get("admin/logout");
     }
 
-    // W12, W7, A9, A10: an NGO's event with a picture shows under its category; a USER going raises its count
-    // and shows on Goingtabel; the admin's edit and delete show.
+    // W12, W7, A9, A10: an NGO's event with a picture shows under its category, while another NGO is signed in;
+    // a USER going raises its count and shows on Goingtabel under that USER; the admin's edit and delete show.
     [Fact]
     public async Task EventIsPostedJoinedEditedAndDeleted()
     {
@@ -41,6 +41,9 @@ public class EventTests
         var ngo = new Site();
         await ngo.SignUp("Shore NGO", "shore@events.test", "NGO");
         await ngo.Get(await ngo.SignIn("shore@events.test"));
+        var other = new Site();
+        await other.SignUp("Inland NGO", "inland@events.test", "NGO");
+        await other.Get(await other.SignIn("inland@events.test"));
         Assert.Contains(">Beach day</option>", await ngo.Page("ngo/EventInsertion"));
         var form = new MultipartFormDataContent
         {
@@ -50,6 +53,7 @@ public class EventTests
         var saved = await ngo.Client.PostAsync("ngo/EventSave", form);
         Assert.Equal("/Home/EventSelected?Cid=" + cid, Site.Location(saved));
         await ngo.Get("Home/Logout");
+        await other.Get("Home/Logout");
 
         var visitor = new Site();
         string events = await visitor.Page("Home/EventSelected?Cid=" + cid);
@@ -60,17 +64,19 @@ public class EventTests
 
         var user = new Site();
         await user.SignUp("Walker", "walker@events.test", "USER");
-        await user.SignIn("walker@events.test");
+        string uid = Site.Match(await user.SignIn("walker@events.test"), "(\\d+)$");
+        await other.SignIn("inland@events.test");
         Assert.Equal("/Home/UserEvents?Cid=" + cid, Site.Location(await user.Get("Home/EventSelected?Cid=" + cid)));
         await user.Post("Home/GoingSelected", "Id", id, "Cid", cid);
         Assert.Contains("<p>Going: 1</p>", await user.Page("Home/UserEvents?Cid=" + cid));
         await user.Get("Home/Logout");
+        await other.Get("Home/Logout");
 
-        Assert.Matches("<td>\\d+</td><td>" + id + "</td>", await admin.Page("admin/Goingtabel"));
+        Assert.Matches("<td>" + uid + "</td><td>" + id + "</td>", await admin.Page("admin/Goingtabel"));
         Assert.Contains("value=\"Clean the shore\"", await admin.Page("admin/EditEvent/" + id));
-        await admin.Post("admin/updateEvent", "Id", id, "Cid", cid, "Nid", "0", "Nname", "Shore NGO", "Description", "Clean the bay", "Datte", "12/24/2026", "Going", "1");
+        await admin.AdminPost("admin/updateEvent", "Id", id, "Cid", cid, "Nid", "0", "Nname", "Shore NGO", "Description", "Clean the bay", "Datte", "12/24/2026", "Going", "1");
         Assert.Contains("<td>Clean the bay</td><td>1</td>", await admin.Page("admin/Eventtabel"));
-        await admin.Get("admin/DelEvent/" + id);
+        await admin.AdminPost("admin/DelEvent/" + id);
         Assert.DoesNotContain("Clean the bay", await admin.Page("admin/Eventtabel"));
         await admin.Get("admin/logout");
     }

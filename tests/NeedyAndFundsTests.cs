@@ -22,13 +22,13 @@ public class NeedyAndFundsTests
 
         var admin = new Site();
         await admin.AdminSignIn();
-        string id = Site.Match(await admin.Page("admin/needytabel"), "editneedy/(\\d+)\">Edit</a> <a href=\"/admin/delneedy/\\d+\">Delete</a></td>\\s*</tr>\\s*</table>");
+        string id = Site.Match(await admin.Page("admin/needytabel"), "editneedy/(\\d+)\">Edit</a> <form action=\"/admin/delneedy/\\d+\".*</td>\\s*</tr>\\s*</table>");
         Assert.Contains("value=\"Old Sam\"", await admin.Page("admin/editneedy/" + id));
-        await admin.Post("admin/nedit", "Id", id, "Name", "Old Sam", "Doner_id", "0", "Country", "Testland", "City", "Ville", "Area", "Old Town", "Description", "needs rice");
+        await admin.AdminPost("admin/nedit", "Id", id, "Name", "Old Sam", "Doner_id", "0", "Country", "Testland", "City", "Ville", "Area", "Old Town", "Description", "needs rice");
         Assert.Contains("<td>needs rice</td>", await admin.Page("admin/needytabel"));
-        Assert.Equal("/admin/needytabel", Site.Location(await admin.Get("admin/delneedy/" + id)));
+        Assert.Equal("/admin/needytabel", Site.Location(await admin.AdminPost("admin/delneedy/" + id)));
         Assert.DoesNotContain("Old Sam", await admin.Page("admin/needytabel"));
-        Assert.Equal("/admin/deletion", Site.Location(await admin.Get("admin/delneedy/" + id)));
+        Assert.Equal("/admin/deletion", Site.Location(await admin.AdminPost("admin/delneedy/" + id)));
         await admin.Get("admin/logout");
     }
 

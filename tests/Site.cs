@@ -40,14 +40,31 @@ public class Site
 
     public async Task<string> Page(string path) => await (await Get(path)).Content.ReadAsStringAsync();
 
-    public async Task<string> SignUp(string name, string email, string type) =>
-        Location(await Post("Home/adduser", "name", name, "Email", email, "Description", "about " + name, "Password", "pw", "type", type));
+    // Signs up, with a picture named me.jpg holding the given text when there is one.
+    public async Task<string> SignUp(string name, string email, string type, string picture = null)
+    {
+        var form = new MultipartFormDataContent();
+        foreach (var field in new[] { ("name", name), ("Email", email), ("Description", "about " + name), ("Password", "pw"), ("type", type) })
+            form.Add(new StringContent(field.Item2), field.Item1);
+        if (picture != null) form.Add(new StringContent(picture), "Picture", "me.jpg");
+        return Location(await Client.PostAsync("Home/adduser", form));
+    }
 
     public async Task<string> SignIn(string email, string password = "pw") =>
         Location(await Post("Home/signin_verification", "Email", email, "Password", password));
 
-    public async Task<string> AdminSignIn() =>
-        Location(await Post("admin/signin_verification", "Email", "admin@final.local", "Password", "admin123"));
+    // The admin's changes are posted with the anti-forgery field of the admin's pages.
+    private string token;
+
+    public async Task<string> AdminSignIn()
+    {
+        string to = Location(await Post("admin/signin_verification", "Email", "admin@final.local", "Password", "admin123"));
+        token = Match(await Page("admin/deletion"), "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"");
+        return to;
+    }
+
+    public async Task<HttpResponseMessage> AdminPost(string path, params string[] fields) =>
+        await Post(path, [.. fields, "__RequestVerificationToken", token]);
 
     // The first group of pattern in text, e.g. an id in a table.
     public static string Match(string text, string pattern) => Regex.Match(text, pattern).Groups[1].Value;

@@ -9,7 +9,7 @@ namespace final.Controllers
     public class HomeController : Controller
     {
         private IHomeRepository repo;
-        public static int id;
+        public int id = Convert.ToInt32(System.Web.HttpContext.Current.Session["id"]);
         public HomeController(IHomeRepository hm)
         {
             repo = hm;
@@ -176,8 +176,8 @@ namespace final.Controllers
                 for (int fileid = 0; fileid < Request.Files.Count; fileid++)
                 {
                     HttpPostedFileBase file = Request.Files[fileid];
-                    file.SaveAs(Server.MapPath("~/Files/" + file.FileName));
-                    filename = file.FileName;
+                    filename = Guid.NewGuid().ToString("N") + "_" + System.IO.Path.GetFileName(file.FileName);
+                    file.SaveAs(Server.MapPath("~/Files/" + filename));
                     
                 }
                 int i = repo.useradd(name, Email, Description, Password, type,filename);

@@ -11,7 +11,7 @@ namespace final.Controllers
       
 
         public IadminRepository repo;
-        public static int id;
+        public int id { get { return Convert.ToInt32(Session["admin"]); } set { Session["admin"] = value; } }
         public adminController(IadminRepository ar)
         {
             repo = ar;
@@ -62,9 +62,10 @@ namespace final.Controllers
                 return RedirectToAction("Index");
             }
         }
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult BlockUser(int id)
         {
-            if(id!=0 && Session["Id"]!=null)
+            if(this.id!=0 && Session["Id"]!=null)
             {
                 try
                 {
@@ -84,6 +85,7 @@ namespace final.Controllers
             
             
         }
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult delneedy(int Id)
         {
             if(id!=0 && Session["Id"]!=null)
@@ -192,7 +194,7 @@ namespace final.Controllers
         }
         public ActionResult editneedy(int id)
         {
-            if (id != 0 && Session["Id"] != null)
+            if (this.id != 0 && Session["Id"] != null)
             {
                 try
                 {
@@ -211,6 +213,7 @@ namespace final.Controllers
             
             
         }
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult nedit(Person p)
         {
             if (id != 0 && Session["Id"] != null)
@@ -255,6 +258,7 @@ namespace final.Controllers
             
             
         }
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult uedit(user p)
         {
             if (id != 0 && Session["Id"] != null)
@@ -277,6 +281,7 @@ namespace final.Controllers
             
             
         }
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult InsertCategory(string category)
         {
             if (id != 0 && Session["Id"] != null)
@@ -326,6 +331,7 @@ namespace final.Controllers
             
             
         }
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult uAdd(user u)
         {
             if (id != 0 && Session["Id"] != null)
@@ -373,6 +379,7 @@ namespace final.Controllers
             }
             
         }
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult updateEvent(Event e)
         {
             if (id != 0 && Session["Id"] != null)
@@ -393,9 +400,10 @@ namespace final.Controllers
             }
             
         }
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult DelEvent(int id)
         {
-            if (id != 0 && Session["Id"] != null)
+            if (this.id != 0 && Session["Id"] != null)
             {
                 try
                 {
@@ -495,6 +503,7 @@ namespace final.Controllers
             }
 
         }
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult updateCategory(Category e)
         {
             if (id != 0 && Session["Id"] != null)
@@ -515,9 +524,10 @@ namespace final.Controllers
             }
 
         }
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult DelCategory(int id)
         {
-            if (id != 0 && Session["Id"] != null)
+            if (this.id != 0 && Session["Id"] != null)
             {
                 try
                 {

@@ -9,7 +9,7 @@ namespace final.Controllers
     public class ngoController : Controller
     {
         private INgoRepository repo;
-        public static int id;
+        public int id = Convert.ToInt32(System.Web.HttpContext.Current.Session["id"]);
         public ngoController(INgoRepository nr)
         {
             repo = nr;
@@ -22,7 +22,7 @@ namespace final.Controllers
         {
             try
             {
-                user data = repo.profiledata(p);
+                user data = Convert.ToInt32(Session["id"]) == p.Id ? repo.profiledata(p) : null;
                 if (data != null)
                 {
                     Session["id"] = data.Id;
@@ -50,7 +50,7 @@ namespace final.Controllers
         {
             object o = Session["id"];
             id = Convert.ToInt16(o);
-            if (Session["id"] != null && id != 0)
+            if (Session["id"] != null && id != 0 && u.Id == id)
             {
                 try
                 {

@@ -9,7 +9,7 @@ namespace final.Controllers
     public class userController : Controller
     {
         private IuserRepository repo;
-        public static int id;
+        public int id;
         public userController(IuserRepository ur)
         {
             repo = ur;
@@ -58,7 +58,7 @@ namespace final.Controllers
         [HttpPost]
         public ActionResult UpdateProfile(user u)
         {
-            if (signedin())
+            if (signedin() && u.Id == id)
             {
                 try
                 {

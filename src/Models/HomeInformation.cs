@@ -8,7 +8,7 @@ namespace final.Models
     public class HomeRepository : IHomeRepository
     {
         Database1Entities1 ed = new Database1Entities1();
-        public static int id;
+        public int id = Convert.ToInt32(HttpContext.Current.Session["id"]);
 
         public user verifylogin(string Email, string Password)
         {

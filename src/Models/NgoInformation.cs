@@ -10,7 +10,7 @@ namespace final.Models
     public class NgoRepository:INgoRepository
     {
         Database1Entities1 ed = new Database1Entities1();
-        public static int id;
+        public int id = Convert.ToInt32(HttpContext.Current.Session["id"]);
 
         public user profiledata(user p)
         {

@@ -9,7 +9,7 @@ namespace final.Models
     public class userRepository:IuserRepository
     {
         Database1Entities1 ed = new Database1Entities1();
-        public static int id;
+        public int id;
 
         public void profileId(int i)
         {
