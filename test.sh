@@ -4,7 +4,7 @@
 set -eu
 cd "$(dirname "$0")"
 dotnet build src/final.csproj
-dotnet build src/CVS_*/Coding/SalesAnalysis.csproj
+dotnet build src/SalesAnalysis/SalesAnalysis.csproj
 site=$(mktemp -d)
 cp -r src/bin src/Views src/Files src/App_Data src/Web.config src/Global.asax "$site"
 rm -f "$site/App_Data/final.db"

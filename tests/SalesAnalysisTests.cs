@@ -9,10 +9,9 @@ public class SalesAnalysisTests
     [Fact]
     public void ReportsDailyTotalsAndBalances()
     {
-        string folder = Directory.GetDirectories(Path.Combine(Site.Root, "src"), "CVS_*")[0];
         var start = new ProcessStartInfo("mono", "bin/SalesAnalysis.exe")
         {
-            WorkingDirectory = Path.Combine(folder, "Coding"),
+            WorkingDirectory = Path.Combine(Site.Root, "src", "SalesAnalysis"),
             RedirectStandardInput = true,
             RedirectStandardOutput = true,
         };
