@@ -24,12 +24,12 @@ sealed class _SmallBasicProgram
 		readfile_itemdata = Microsoft.SmallBasic.Library.File.ReadContents(((Microsoft.SmallBasic.Library.Primitive)(filepath + ((Microsoft.SmallBasic.Library.Primitive)"\\ ITEMDATA.txt"))));
 		i = ((Microsoft.SmallBasic.Library.Primitive)1d);
 		while (true) {
-			if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i <= Microsoft.SmallBasic.Library.File.ReadLine(((Microsoft.SmallBasic.Library.Primitive)(((Microsoft.SmallBasic.Library.Primitive)(filepath + ((Microsoft.SmallBasic.Library.Primitive)"\\ITEMDATA.txt"))))), ((Microsoft.SmallBasic.Library.Primitive)1d)))))
+			if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i <= Microsoft.SmallBasic.Library.File.ReadLine(((Microsoft.SmallBasic.Library.Primitive)(filepath + ((Microsoft.SmallBasic.Library.Primitive)"\\ITEMDATA.txt"))), ((Microsoft.SmallBasic.Library.Primitive)1d)))))
 			{
 				break;
 			}
 			line1 = i;
-			itemdata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.File.ReadLine(((Microsoft.SmallBasic.Library.Primitive)(((Microsoft.SmallBasic.Library.Primitive)(filepath + ((Microsoft.SmallBasic.Library.Primitive)"\\ITEMDATA.txt"))))), ((Microsoft.SmallBasic.Library.Primitive)(i + ((Microsoft.SmallBasic.Library.Primitive)1d)))))), itemdata, i);
+			itemdata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.File.ReadLine(((Microsoft.SmallBasic.Library.Primitive)(filepath + ((Microsoft.SmallBasic.Library.Primitive)"\\ITEMDATA.txt"))), ((Microsoft.SmallBasic.Library.Primitive)(i + ((Microsoft.SmallBasic.Library.Primitive)1d)))))), itemdata, i);
 			Microsoft.SmallBasic.Library.TextWindow.WriteLine(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(itemdata, i), ((Microsoft.SmallBasic.Library.Primitive)"itemName")))));
 			Microsoft.SmallBasic.Library.TextWindow.WriteLine(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(itemdata, i), ((Microsoft.SmallBasic.Library.Primitive)"itemCode")))));
 			Microsoft.SmallBasic.Library.TextWindow.WriteLine(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(itemdata, i), ((Microsoft.SmallBasic.Library.Primitive)"stockQty")))));
@@ -40,12 +40,12 @@ sealed class _SmallBasicProgram
 		readfile_salesdata = Microsoft.SmallBasic.Library.File.ReadContents(((Microsoft.SmallBasic.Library.Primitive)(filepath + ((Microsoft.SmallBasic.Library.Primitive)"\\SALESDATA.txt"))));
 		i = ((Microsoft.SmallBasic.Library.Primitive)1d);
 		while (true) {
-			if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i <= Microsoft.SmallBasic.Library.File.ReadLine(((Microsoft.SmallBasic.Library.Primitive)(((Microsoft.SmallBasic.Library.Primitive)(filepath + ((Microsoft.SmallBasic.Library.Primitive)"\\SALESDATA.txt"))))), ((Microsoft.SmallBasic.Library.Primitive)1d)))))
+			if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i <= Microsoft.SmallBasic.Library.File.ReadLine(((Microsoft.SmallBasic.Library.Primitive)(filepath + ((Microsoft.SmallBasic.Library.Primitive)"\\SALESDATA.txt"))), ((Microsoft.SmallBasic.Library.Primitive)1d)))))
 			{
 				break;
 			}
 			line2 = i;
-			salesdata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.File.ReadLine(((Microsoft.SmallBasic.Library.Primitive)(((Microsoft.SmallBasic.Library.Primitive)(filepath + ((Microsoft.SmallBasic.Library.Primitive)"\\SALESDATA.txt"))))), ((Microsoft.SmallBasic.Library.Primitive)(i + ((Microsoft.SmallBasic.Library.Primitive)1d)))))), salesdata, i);
+			salesdata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.File.ReadLine(((Microsoft.SmallBasic.Library.Primitive)(filepath + ((Microsoft.SmallBasic.Library.Primitive)"\\SALESDATA.txt"))), ((Microsoft.SmallBasic.Library.Primitive)(i + ((Microsoft.SmallBasic.Library.Primitive)1d)))))), salesdata, i);
 			Microsoft.SmallBasic.Library.TextWindow.WriteLine(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(salesdata, i), ((Microsoft.SmallBasic.Library.Primitive)"salesDate")))));
 			Microsoft.SmallBasic.Library.TextWindow.WriteLine(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(salesdata, i), ((Microsoft.SmallBasic.Library.Primitive)"itemCode")))));
 			Microsoft.SmallBasic.Library.TextWindow.WriteLine(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(salesdata, i), ((Microsoft.SmallBasic.Library.Primitive)"salesQty")))));
@@ -116,14 +116,14 @@ sealed class _SmallBasicProgram
 			Microsoft.SmallBasic.Library.TextWindow.WriteLine(((Microsoft.SmallBasic.Library.Primitive)(((Microsoft.SmallBasic.Library.Primitive)(((Microsoft.SmallBasic.Library.Primitive)(((Microsoft.SmallBasic.Library.Primitive)(((Microsoft.SmallBasic.Library.Primitive)(((Microsoft.SmallBasic.Library.Primitive)(" In day " + x)) + ((Microsoft.SmallBasic.Library.Primitive)" , total sales is RM"))) + Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(total, x), ((Microsoft.SmallBasic.Library.Primitive)"priceDaily"))))) + ((Microsoft.SmallBasic.Library.Primitive)" with total item sales ")) + Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(total, x), ((Microsoft.SmallBasic.Library.Primitive)"daily")))) + ((Microsoft.SmallBasic.Library.Primitive)" item"))));
 			x += ((Microsoft.SmallBasic.Library.Primitive)1d);
 		}
-		change = ((Microsoft.SmallBasic.Library.Primitive)((Microsoft.SmallBasic.Library.Primitive)0d));
+		change = ((Microsoft.SmallBasic.Library.Primitive)0d);
 		i = ((Microsoft.SmallBasic.Library.Primitive)1d);
 		while (true) {
 			if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((i <= line1)))
 			{
 				break;
 			}
-			itemdata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(itemdata, i), ((Microsoft.SmallBasic.Library.Primitive)"stockQty")))))), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(itemdata, i), ((Microsoft.SmallBasic.Library.Primitive)"temp")))), itemdata, i);
+			itemdata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(itemdata, i), ((Microsoft.SmallBasic.Library.Primitive)"stockQty")))), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(itemdata, i), ((Microsoft.SmallBasic.Library.Primitive)"temp")))), itemdata, i);
 			i += ((Microsoft.SmallBasic.Library.Primitive)1d);
 		}
 		j = ((Microsoft.SmallBasic.Library.Primitive)1d);
@@ -149,7 +149,7 @@ sealed class _SmallBasicProgram
 			j += ((Microsoft.SmallBasic.Library.Primitive)1d);
 		}
 		c = ((Microsoft.SmallBasic.Library.Primitive)0d);
-		change = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)0d), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(change, c), ((Microsoft.SmallBasic.Library.Primitive)"itemCode")))))), change, c);
+		change = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)0d), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(change, c), ((Microsoft.SmallBasic.Library.Primitive)"itemCode")))), change, c);
 		j = line2;
 		while (true) {
 			Microsoft.SmallBasic.Library.Primitive a = j;
@@ -182,9 +182,9 @@ sealed class _SmallBasicProgram
 			if (!found)
 			{
 				c += ((Microsoft.SmallBasic.Library.Primitive)1d);
-				change = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(salesdata, j), ((Microsoft.SmallBasic.Library.Primitive)"itemCode")))), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(change, c), ((Microsoft.SmallBasic.Library.Primitive)"itemCode")))))), change, c);
-				change = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(salesdata, j), ((Microsoft.SmallBasic.Library.Primitive)"balance")))), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(change, c), ((Microsoft.SmallBasic.Library.Primitive)"balance")))))), change, c);
-				change = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(salesdata, j), ((Microsoft.SmallBasic.Library.Primitive)"SalesDate")))), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(change, c), ((Microsoft.SmallBasic.Library.Primitive)"SalesDate")))))), change, c);
+				change = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(salesdata, j), ((Microsoft.SmallBasic.Library.Primitive)"itemCode")))), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(change, c), ((Microsoft.SmallBasic.Library.Primitive)"itemCode")))), change, c);
+				change = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(salesdata, j), ((Microsoft.SmallBasic.Library.Primitive)"balance")))), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(change, c), ((Microsoft.SmallBasic.Library.Primitive)"balance")))), change, c);
+				change = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(((Microsoft.SmallBasic.Library.Primitive)(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(salesdata, j), ((Microsoft.SmallBasic.Library.Primitive)"SalesDate")))), Microsoft.SmallBasic.Library.Primitive.GetArrayValue(change, c), ((Microsoft.SmallBasic.Library.Primitive)"SalesDate")))), change, c);
 			}
 			j += -((Microsoft.SmallBasic.Library.Primitive)1d);
 		}
