@@ -3,7 +3,7 @@ using Xunit;
 
 public class AccountTests
 {
-    // W2, W3: sign up and sign in as a USER and as an NGO; a wrong password and a taken e-mail go back;
+    // Sign up and sign in as a USER and as an NGO; a wrong password and a taken e-mail go back;
     // a visitor opening that NGO profile address is sent to sign in.
     [Fact]
     public async Task SignUpAndSignInLandOnTheirProfiles()
@@ -31,7 +31,7 @@ public class AccountTests
         await ngo.Get("Home/Logout");
     }
 
-    // W9: the user's edited profile shows after saving.
+    // The user's edited profile shows after saving.
     [Fact]
     public async Task ProfileEditShowsAfterSaving()
     {
@@ -48,7 +48,7 @@ public class AccountTests
         await user.Get("Home/Logout");
     }
 
-    // W4, A5: a comment sent through ContactUs shows on the admin's commenttabel.
+    // A comment sent through ContactUs shows on the admin's commenttabel.
     [Fact]
     public async Task ContactCommentReachesTheAdmin()
     {
@@ -59,7 +59,7 @@ public class AccountTests
         await admin.Get("admin/logout");
     }
 
-    // A2: a user the admin blocks can no longer sign in; a link to BlockUser blocks nobody.
+    // A user the admin blocks can no longer sign in; a link to BlockUser blocks nobody.
     [Fact]
     public async Task BlockedUserCannotSignIn()
     {

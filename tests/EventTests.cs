@@ -11,7 +11,7 @@ public class EventTests
         return Site.Match(await admin.Page("admin/Categorytabel"), "<td>(\\d+)</td><td>" + name + "</td>");
     }
 
-    // A7, A8: a category the admin adds shows on Eventss, is renamed and deleted; an empty or taken name gives the Error view.
+    // A category the admin adds shows on Eventss, is renamed and deleted; an empty or taken name gives the Error view.
     [Fact]
     public async Task CategoryIsAddedRenamedAndDeleted()
     {
@@ -29,7 +29,7 @@ public class EventTests
         await admin.Get("admin/logout");
     }
 
-    // W12, W7, A9, A10: an NGO's event with a picture shows under its category, while another NGO is signed in;
+    // An NGO's event with a picture shows under its category, while another NGO is signed in;
     // a USER going raises its count and shows on Goingtabel under that USER; the admin's edit and delete show.
     [Fact]
     public async Task EventIsPostedJoinedEditedAndDeleted()

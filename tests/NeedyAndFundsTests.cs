@@ -3,7 +3,7 @@ using Xunit;
 
 public class NeedyAndFundsTests
 {
-    // W9 AddNeedy, W5, A4: a needy person added by a user is found place by place, then edited and deleted by the admin.
+    // A needy person added by a user is found place by place, then edited and deleted by the admin.
     [Fact]
     public async Task NeedyPersonIsFoundByPlaceAndManagedByTheAdmin()
     {
@@ -32,7 +32,7 @@ public class NeedyAndFundsTests
         await admin.Get("admin/logout");
     }
 
-    // W6, W9 givendonation, W11, A6, W8: a USER's gift shows for the giver, the NGO and the admin, and tops both rankings.
+    // A USER's gift shows for the giver, the NGO and the admin, and tops both rankings.
     [Fact]
     public async Task GiftShowsEverywhereAndTopsTheRankings()
     {
@@ -63,7 +63,7 @@ public class NeedyAndFundsTests
         await admin.Get("admin/logout");
     }
 
-    // W6: a gift from nobody signed in, or from an NGO, goes back to funds and records nothing.
+    // A gift from nobody signed in, or from an NGO, goes back to funds and records nothing.
     [Fact]
     public async Task GiftFromAnNgoOrNobodyIsRefused()
     {

@@ -4,7 +4,7 @@ using Xunit;
 
 public class SalesAnalysisTests
 {
-    // S1: the README's run command, with an item code typed at Question F; figures counted by hand
+    // The README's run command, with an item code typed at Question F; figures counted by hand
     // from the sample data (day 1: 10 x 2.5 + 3 x 12; day 2: 5 x 2.5 + 20 x 1.2).
     [Fact]
     public void ReportsDailyTotalsAndBalances()

@@ -3,7 +3,7 @@ using Xunit;
 
 public class WebTests
 {
-    // W1: the home page comes back through HomeController and its Razor view, for each visitor's own session.
+    // The home page comes back through HomeController and its Razor view, for each visitor's own session.
     [Fact]
     public async Task HomePageShowsNobodySignedIn()
     {
