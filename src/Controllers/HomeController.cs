@@ -71,15 +71,13 @@ namespace final.Controllers
                         if (u.type == "USER")
                         {
                             Session["id"] = u.Id;
-                            object o = Session["id"];
-                            id = Convert.ToInt16(o);
+                            id = Convert.ToInt16(Session["id"]);
                             return RedirectToAction("profiledis", "user", new { id = id });
                         }
                         else if (u.type == "NGO")
                         {
                             Session["id"] = u.Id;
-                            object o = Session["id"];
-                            id = Convert.ToInt16(o);
+                            id = Convert.ToInt16(Session["id"]);
                             return RedirectToAction("ngoprofile", "ngo", new { id = u.Id });
                         }
                     }

@@ -48,8 +48,7 @@ namespace final.Controllers
         }
         public ActionResult updateprofile(user u)
         {
-            object o = Session["id"];
-            id = Convert.ToInt16(o);
+            id = Convert.ToInt16(Session["id"]);
             if (Session["id"] != null && id != 0 && u.Id == id)
             {
                 try
@@ -75,8 +74,7 @@ namespace final.Controllers
             {
                 try
                 {
-                    object o = Session["id"];
-                    int check = repo.checkifnull(Convert.ToInt16(o));
+                    int check = repo.checkifnull(Convert.ToInt16(Session["id"]));
                     if (check == 1)
                     {
                         List<Fund> f = repo.getfunds();
@@ -150,8 +148,6 @@ namespace final.Controllers
                     for (int fileid = 0; fileid < Request.Files.Count; fileid++)
                     {
                         HttpPostedFileBase file = Request.Files[fileid];
-                        string[] filename = file.FileName.Split('.');
-
                         file.SaveAs(Server.MapPath("~/Files/" + EventKey + "_" + fileid+".jpg"));
                         if (fileid == 2)
                         {
