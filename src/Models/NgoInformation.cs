@@ -18,8 +18,7 @@ namespace final.Models
             {
                 id = p.Id;
               
-                user u = ed.users.First(x => x.Id == id);
-                return u;
+                return ed.users.First(x => x.Id == id);
             }
             catch (Exception)
             {
@@ -38,7 +37,7 @@ namespace final.Models
             List<Fund> s = new List<Fund>();
             try
             {
-                foreach (var f in ed.Funds.Select(x => x))
+                foreach (var f in ed.Funds)
                 {
                     if (f.Ngo_id == id)
                     {
@@ -57,7 +56,7 @@ namespace final.Models
             List<Fund> s = new List<Fund>();
             try
             {
-                foreach (var f in ed.Funds.Select(x => x))
+                foreach (var f in ed.Funds)
                 {
                     if (f.Ngo_id == id)
                     {
@@ -79,9 +78,7 @@ namespace final.Models
 
         public List<Category> GetCat()
         {
-            List<Category> Cat = ed.Categories.ToList();
-
-            return Cat;
+            return ed.Categories.ToList();
         }
 
 
@@ -97,8 +94,7 @@ namespace final.Models
             e.Going = 0;
             ed.Events.Add(e);
             ed.SaveChanges();
-            int RetId = ed.Events.Select(x => x.Id).Max();
-            return RetId;
+            return ed.Events.Select(x => x.Id).Max();
         }
 
         public int GetCategory(int eid)

@@ -20,12 +20,11 @@ namespace final.Models
         {
             try
             {
-                user u = ed.users.First(x => x.Id == id);
-                return u;
+                return ed.users.First(x => x.Id == id);
             }
             catch (Exception)
             {
-                return null; ;
+                return null;
             }
 
         }
