@@ -16,8 +16,7 @@ namespace final.Controllers
         }
         private bool signedin()
         {
-            object o = Session["id"];
-            id = Convert.ToInt16(o);
+            id = Convert.ToInt16(Session["id"]);
             repo.profileId(id);
             return Session["id"] != null && id != 0;
         }
